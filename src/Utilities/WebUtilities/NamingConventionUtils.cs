@@ -1,3 +1,5 @@
+using System.Text.Json;
+
 namespace Utilities.WebUtilities;
 
 internal class NamingConventionUtils
@@ -13,5 +15,22 @@ internal class NamingConventionUtils
 		KebabCaseUpper = 4,
 		SnakeCaseLower = 5,
 		SnakeCaseUpper = 6,
+	}
+
+	/// <summary>
+	/// Converts a name under the policy; PascalCase keeps it as it is.
+	/// </summary>
+	public static string ConvertName(string name, VariableNamingPolicy policy)
+	{
+		return policy switch
+		{
+			VariableNamingPolicy.PascalCase => name,
+			VariableNamingPolicy.CamelCase => JsonNamingPolicy.CamelCase.ConvertName(name),
+			VariableNamingPolicy.KebabCaseLower => JsonNamingPolicy.KebabCaseLower.ConvertName(name),
+			VariableNamingPolicy.KebabCaseUpper => JsonNamingPolicy.KebabCaseUpper.ConvertName(name),
+			VariableNamingPolicy.SnakeCaseLower => JsonNamingPolicy.SnakeCaseLower.ConvertName(name),
+			VariableNamingPolicy.SnakeCaseUpper => JsonNamingPolicy.SnakeCaseUpper.ConvertName(name),
+			_ => throw new ArgumentOutOfRangeException(nameof(policy)),
+		};
 	}
 }
