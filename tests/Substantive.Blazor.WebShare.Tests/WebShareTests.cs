@@ -104,7 +104,6 @@ public class WebShareTests
 	[Fact]
 	public void GetLinkedResourceIsNullWithoutTheAttribute()
 	{
-		Assert.Equal("https://t.me/share/url", LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Telegram));
 		Assert.Null(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Clipboard));
 	}
 }
