@@ -72,10 +72,9 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnQZoneAsync(string title, Uri shareUrl, CancellationToken cancellationToken = default)
 	{
-		// Title goes through unchanged, even when null.
-		var encodeTitle = title;
 		var encodeShareUrl = shareUrl is null ? string.Empty : shareUrl.ToString();
-		var externalArguments = new { Title = encodeTitle, Url = encodeShareUrl };
+		// Title goes through unchanged, even when null.
+		var externalArguments = new { Title = title, Url = encodeShareUrl };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.QZone), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
@@ -83,9 +82,8 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnRedditAsync(string title, Uri shareUrl, CancellationToken cancellationToken = default)
 	{
-		var encodeTitle = title;
 		var encodeShareUrl = shareUrl is null ? string.Empty : shareUrl.ToString();
-		var externalArguments = new { Title = encodeTitle, Url = encodeShareUrl };
+		var externalArguments = new { Title = title, Url = encodeShareUrl };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Reddit), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
@@ -93,9 +91,8 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnTelegramAsync(string text, Uri shareUrl, CancellationToken cancellationToken = default)
 	{
-		var encodeText = text;
 		var encodeShareUrl = shareUrl is null ? string.Empty : shareUrl.ToString();
-		var externalArguments = new { Text = encodeText, Url = encodeShareUrl };
+		var externalArguments = new { Text = text, Url = encodeShareUrl };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Telegram), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
@@ -103,10 +100,9 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnTwitterAsync(string text, Uri shareUrl, string hashtags, string via, CancellationToken cancellationToken = default)
 	{
-		var encodeText = text;
 		var encodeShareUrl = shareUrl is null ? string.Empty : shareUrl.ToString();
 		// hashtags and via may be null, since the interface defaults them to null.
-		var externalArguments = new { Text = encodeText, Url = encodeShareUrl, Hashtags = hashtags, Via = via };
+		var externalArguments = new { Text = text, Url = encodeShareUrl, Hashtags = hashtags, Via = via };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Twitter), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
@@ -114,8 +110,7 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnViberAsync(string text, CancellationToken cancellationToken = default)
 	{
-		var encodeText = text;
-		var externalArguments = new { Text = encodeText };
+		var externalArguments = new { Text = text };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Viber), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
@@ -132,11 +127,10 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnWeiboAsync(string title, Uri shareUrl, Uri imageUrl = null, CancellationToken cancellationToken = default)
 	{
-		var encodeTitle = title;
 		var encodeShareUrl = shareUrl is null ? string.Empty : shareUrl.ToString();
 		// The image is optional; a null imageUrl becomes an empty string, like shareUrl.
 		var encodeImageUrl = imageUrl is null ? string.Empty : imageUrl.ToString();
-		var externalArguments = new { Title = encodeTitle, Url = encodeShareUrl, Image = encodeImageUrl };
+		var externalArguments = new { Title = title, Url = encodeShareUrl, Image = encodeImageUrl };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.Weibo), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
@@ -144,8 +138,7 @@ public class WebShareJS : IWebShare, IAsyncDisposable
 
 	public ValueTask ShareOnWhatsAppAsync(string text, CancellationToken cancellationToken = default)
 	{
-		var encodeText = text;
-		var externalArguments = new { Text = encodeText };
+		var externalArguments = new { Text = text };
 		var requestUrl = UriUtils.CreateUri(LinkedResourceUtils.GetLinkedResource(WebShareSupportPlatform.WhatsApp), externalArguments);
 
 		return jsRuntime.InvokeVoidAsync("open", cancellationToken, requestUrl, "_blank");
